@@ -1,0 +1,9 @@
+using UnityEngine;
+public enum CharacterState
+{
+	Idle = 0,
+	Walking = 1,
+	Trotting = 2,
+	Running = 3,
+	Jumping = 4
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public enum ColorCorrectionMode {
+    Simple,
+    Advanced
+}

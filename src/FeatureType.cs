@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum FeatureType
+{
+	Mountains,
+	Hills,
+	Plateaus
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum MovementTransferOnJump
+{
+	None,
+	InitTransfer,
+	PermaTransfer,	
+	PermaLocked,	
+}

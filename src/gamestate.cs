@@ -1,0 +1,11 @@
+using UnityEngine;
+public enum gamestate
+{
+	play,
+	nonplay
+}
+public enum egamestate
+{
+	play,
+	nonplay
+}
