@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlayerCar_Script : MonoBehaviour {
+
+	public static bool isCrashed;
+}

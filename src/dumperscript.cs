@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class dumperscript : MonoBehaviour {
+
+	public static bool isCrashed;
+}
