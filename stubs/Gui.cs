@@ -123,7 +123,8 @@ public static class Application {
 	public static void LoadLevel(int index) { LoadLevel(index.ToString()); }
 
 	public static AsyncOperation LoadLevelAsync(int index) {
-		LoadLevel(index);
+		LoadLevel(index + " asynchronously");
+		level = index.ToString();
 		async = true;
 		return new AsyncOperation();
 	}
