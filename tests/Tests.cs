@@ -6,6 +6,17 @@ using Xunit;
 public class Tests {
 	Host host = new Host();
 
+	public Tests() { dumperscript.isCrashed = PlayerCar_Script.isCrashed = false; }
+
+	void Level() {
+		LevelsMenu();
+		host.Command("tap 235 210");
+	}
+
+	static Vector3 Position(string name) { return GameObject.Find(name).transform.position; }
+
+	static Color Colour(string name) { return GameObject.Find(name).GetComponent<Renderer>().material.color; }
+
 	static int Count(string output, string drawn) { return output.Split('\n').Count(l => l.StartsWith(drawn)); }
 
 	string LevelsMenu(int progress = 0) {
@@ -90,15 +101,69 @@ public class Tests {
 		Assert.Contains("scene MainMenu loaded", host.Command("key Escape"));
 	}
 
+	[Theory]
+	[InlineData("Barrel", "ground", "Barrel ", 1.2)]
+	[InlineData("WoodCrate", "ground", "WoodCrate", 1)]
+	[InlineData("Crate", "trafic", "WoodCrate", 1)]
+	public void CargoCrashesTheDumperOnceItsTimeHasPassed(string cargo, string tag, string key, double seconds) {
+		Level();
+		host.Command("hit " + cargo + " " + tag);
+		Assert.DoesNotContain(key, host.Command("wait " + (seconds - 0.3)));
+		Assert.False(dumperscript.isCrashed);
+		Assert.Contains("PlayerPrefs \"" + key + "\" = 1", host.Command("wait 0.5"));
+		Assert.True(dumperscript.isCrashed);
+	}
+
 	[Fact]
 	public void TyreOnGroundCrashesThePlayerCar() {
-		GameObject tyre = new GameObject("Tyre");
-		tyre.AddComponent<tryecollision>();
-		foreach (string tag in new[] { "trafic", "ground" }) {
-			GameObject other = new GameObject(tag) { tag = tag };
-			PlayerCar_Script.isCrashed = false;
-			tyre.SendMessage("OnCollisionEnter", new Collision { contacts = new[] { new ContactPoint { otherCollider = other.AddComponent<Collider>() } } });
-			Assert.Equal(tag == "ground", PlayerCar_Script.isCrashed);
-		}
+		Level();
+		host.Command("hit Tyre ground");
+		Assert.True(PlayerCar_Script.isCrashed);
+	}
+
+	[Fact]
+	public void TraficEnteringTheFinishCompletesTheLevel() {
+		Level();
+		Assert.Contains("draw complete (110, 110, 500, 500)", host.Command("enter Finish trafic"));
+	}
+
+	[Fact]
+	public void OtherTagsChangeNothing() {
+		Level();
+		foreach (string contact in new[] { "hit Barrel trafic", "hit WoodCrate trafic", "hit Crate ground", "hit Tyre trafic" }) host.Command(contact);
+		Assert.DoesNotContain("draw complete", host.Command("enter Finish ground"));
+		Assert.DoesNotContain("PlayerPrefs", host.Command("wait 2"));
+		Assert.False(dumperscript.isCrashed || PlayerCar_Script.isCrashed);
+	}
+
+	[Fact]
+	public void MenuItemsLightUpLoadTheLevelsMenuAndQuit() {
+		host.Command("mouse Play over");
+		Assert.Equal(Color.red, Colour("Play"));
+		host.Command("mouse Play off");
+		Assert.Equal(Color.white, Colour("Play"));
+		Assert.Contains("scene 1 loaded", host.Command("mouse Play click"));
+		new Host().Command("mouse Quit click");
+		Assert.True(Application.quit);
+	}
+
+	[Fact]
+	public void ATouchOnAnObjectMovesTheMarkerAndOnEmptyScreenNothing() {
+		Level();
+		host.Command("touch began 400 240");
+		Assert.Equal(new Vector3(5, -2, 0), Position("Marker"));
+		host.Command("touch began 160 144");
+		Assert.Equal(new Vector3(-5, 2, -10.5f), Position("Marker"));
+	}
+
+	[Fact]
+	public void AFingerDragsAnObjectUntilItIsLifted() {
+		Level();
+		host.Command("touch moved 160 144");
+		host.Command("touch moved 208 100");
+		Assert.Equal(-4, Position("Barrel").x, 3);
+		host.Command("touch ended 208 100");
+		host.Command("touch moved 300 100");
+		Assert.Equal(-4, Position("Barrel").x, 3);
 	}
 }
