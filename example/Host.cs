@@ -1,6 +1,7 @@
 // The example host: it does Unity's part for the scripts in src/ on the stand-in engine in stubs/.
 // It builds the scenes, runs the frames, hands typed input on to the scripts and prints what they draw and ask for.
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -55,7 +56,7 @@ public class Host {
 	}
 
 	string Output() {
-		string text = string.Join("\n", Engine.asked) + (Engine.asked.Count > 0 ? "\n" : "") + string.Join("\n", Engine.drawn) + (Engine.drawn.Count > 0 ? "\n" : "");
+		string text = string.Concat(Engine.asked.Concat(Engine.drawn).Select(l => l + "\n"));
 		Engine.asked.Clear();
 		Engine.drawn.Clear();
 		return text;
