@@ -123,9 +123,9 @@ public static class Application {
 	public static void LoadLevel(int index) { LoadLevel(index.ToString()); }
 
 	public static AsyncOperation LoadLevelAsync(int index) {
-		LoadLevel(index + " asynchronously");
 		level = index.ToString();
 		async = true;
+		Engine.asked.Add("load level " + level + " asynchronously");
 		return new AsyncOperation();
 	}
 
@@ -170,8 +170,9 @@ public struct Vector3 {
 	public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 }
 
+// the camera's rays all run along +z, so a ray is its origin
 public struct Ray {
-	public Vector3 origin, direction;
+	public Vector3 origin;
 }
 
 public struct RaycastHit {
@@ -189,7 +190,7 @@ public class Camera : Behaviour {
 	}
 
 	public Ray ScreenPointToRay(Vector2 position) {
-		return new Ray { origin = ScreenToWorldPoint(new Vector3(position.x, position.y, 0)), direction = new Vector3(0, 0, 1) };
+		return new Ray { origin = ScreenToWorldPoint(new Vector3(position.x, position.y, 0)) };
 	}
 }
 
