@@ -150,7 +150,7 @@ void createLevelItem(int level,float x,float y,float w,float h, GUIStyle lvltext
 		bool isLocked;
 	isLocked=false;
 		Debug.Log ("Player preeee "+ Isshow+level);
-	if(Isshow + level >= 3)
+	if(level - Isshow >= 3)
 		{
 			isLocked = true;
 		Debug.Log ("Is locoked is trrue");

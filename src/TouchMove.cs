@@ -15,7 +15,7 @@ public class TouchMove : MonoBehaviour {
 				if(touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Moved){
 					
 					
-					Vector3 camPos = Camera.main.transform.InverseTransformPoint(Camera.main.transform.position);
+					Vector3 camPos = Camera.main.transform.InverseTransformPoint(hitInfo.point);
 					
 					@object.transform.position =Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x,touch.position.y, camPos.z-0.5f));
 					

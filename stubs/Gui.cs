@@ -177,6 +177,7 @@ public struct Ray {
 
 public struct RaycastHit {
 	public Transform transform;
+	public Vector3 point;
 }
 
 // a plain orthographic camera looking along +z: a screen pixel is a fixed part of the world around the camera
@@ -207,6 +208,7 @@ public static class Physics {
 			if (Math.Abs(d.x) <= c.size.x / 2 && Math.Abs(d.y) <= c.size.y / 2 && d.z + c.size.z / 2 >= 0 && near <= nearest) {
 				nearest = near;
 				hitInfo.transform = c.transform;
+				hitInfo.point = new Vector3(ray.origin.x, ray.origin.y, ray.origin.z + near);
 			}
 		}
 		return hitInfo.transform;

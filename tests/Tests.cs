@@ -84,6 +84,10 @@ public class Tests {
 		string output = host.Command("tap 235 210");
 		Assert.Contains("draw loading", output);
 		Assert.Contains("scene 2 loaded", output);
+		host = new Host();
+		LevelsMenu();
+		PlayerPrefs.SetInt("LockedLevel1", 1);
+		Assert.Contains("scene 3 loaded", host.Command("tap 380 210"));
 	}
 
 	[Fact]
@@ -153,7 +157,7 @@ public class Tests {
 		host.Command("touch began 400 240");
 		Assert.Equal(new Vector3(5, -2, 0), Position("Marker"));
 		host.Command("touch began 160 144");
-		Assert.Equal(new Vector3(-5, 2, -10.5f), Position("Marker"));
+		Assert.Equal(new Vector3(-5, 2, -1), Position("Marker"));
 	}
 
 	[Fact]
