@@ -162,7 +162,6 @@ void createLevelItem(int level,float x,float y,float w,float h, GUIStyle lvltext
 		}
 		
 	Rect rect = new Rect(x,y,w,h);
-	int LevelW = (int)rect.width , LevelH = (int) rect.height;
 		if (GUI.Button(rect, "", lvltextur) && !isLocked) {
 		isLoadingLevel=true;
 		startLevel(level);
@@ -228,7 +227,7 @@ public int GetFontSize(float Ratio){
 
 public int GetHeight(int value ){
 	int k = value * 100 / 480;
-	 return int.Parse((Screen.height * k / 100).ToString());
+	 return Screen.height * k / 100;
 }
 
 public int GetWidth(float value ){

@@ -76,11 +76,10 @@ AdController.loadAd();
 void OnEnable(){}
 
 void Update (){
-bool tempBool = true;
 
 if (Input.GetKeyDown(KeyCode.Escape))
 		
-		if(Quit == tempBool)
+		if(Quit)
 			Quit=false;
 			
 		else if(!Quit)
@@ -91,9 +90,7 @@ if (Input.GetKeyDown(KeyCode.Escape))
 
 void OnGUI () {
 
-bool tempBool = true;
-
-if(Quit == tempBool) 
+if(Quit) 
 {
 
 		GUI.DrawTexture (backgroundScreenPos1,backgroundScreen1);

@@ -21,8 +21,7 @@ public class script : MonoBehaviour {
 	}
 	
 	void  OnGUI() {
-		bool gameCompleted = true;
-		if (levelcomplete == gameCompleted)
+		if (levelcomplete)
 		{
 			GUI.DrawTexture(new Rect(110,110,500,500),complete);	
 		}
