@@ -141,16 +141,16 @@ if (GUI.Button(new Rect (GetWidth(25),GetHeight(10),GetWidth(104), GetHeight(50)
 		}
 }
 
-void createLevelItem(int level,float x,float y,float w,float h, GUIStyle lvltextur) {
+void createLevelItem(int level,float x,float y,float w,float h, GUIStyle levelStyle) {
 
 	
 	int progress = PlayerPrefs.GetInt ("level"+level);
 	
-		int Isshow = PlayerPrefs.GetInt("LockedLevel1");
+		int unlockedLevels = PlayerPrefs.GetInt("LockedLevel1");
 		bool isLocked;
 	isLocked=false;
-		Debug.Log ("Player preeee "+ Isshow+level);
-	if(level - Isshow >= 3)
+		Debug.Log ("Player preeee "+ unlockedLevels+level);
+	if(level - unlockedLevels >= 3)
 		{
 			isLocked = true;
 		Debug.Log ("Is locoked is trrue");
@@ -162,7 +162,7 @@ void createLevelItem(int level,float x,float y,float w,float h, GUIStyle lvltext
 		}
 		
 	Rect rect = new Rect(x,y,w,h);
-		if (GUI.Button(rect, "", lvltextur) && !isLocked) {
+		if (GUI.Button(rect, "", levelStyle) && !isLocked) {
 		isLoadingLevel=true;
 		startLevel(level);
 	}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class ontuch : MonoBehaviour {
-private Transform @object;
+private Transform dragged;
 private Vector3 offSet;
 
 	void Update () {
@@ -10,22 +10,22 @@ private Vector3 offSet;
 		
 		if( Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Moved)
 		{
-		if (!@object)
+		if (!dragged)
 			{
 				RaycastHit hitInfo = new RaycastHit();
 				if(Physics.Raycast(ray,out hitInfo, Mathf.Infinity))
 					{
-						@object= hitInfo.transform;
-						offSet= @object.position - ray.origin;
+						dragged= hitInfo.transform;
+						offSet= dragged.position - ray.origin;
 					}
 			}
 		}
 		else if( Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
 			{
-			@object=null;
+			dragged=null;
 			}
-		if(@object)
-		@object.position = new Vector3( ray.origin.x + offSet.x, @object.position.y,  ray.origin.z + offSet.z);
+		if(dragged)
+		dragged.position = new Vector3( ray.origin.x + offSet.x, dragged.position.y,  ray.origin.z + offSet.z);
 		
 	}	
 	}
