@@ -226,13 +226,13 @@ public int GetFontSize(float Ratio){
 }
 
 public int GetHeight(int value ){
-	int k = value * 100 / 480;
-	 return Screen.height * k / 100;
+	int percent = value * 100 / 480;
+	 return Screen.height * percent / 100;
 }
 
 public int GetWidth(float value ){
-float K = value * 100 / 800 ;
-	return (int)(Screen.width*K/100);
+float percent = value * 100 / 800 ;
+	return (int)(Screen.width*percent/100);
 }
 
 IEnumerator Load () {

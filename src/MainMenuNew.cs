@@ -139,13 +139,13 @@ if (GUI.Button (backPos, "", backStyle)) {  showAbout = false; }
 }
 
 int GetHeight(float value ){
-float k = value * 100 / 480;
- return (int)(Screen.height * k / 100);
+float percent = value * 100 / 480;
+ return (int)(Screen.height * percent / 100);
 } 
 
 int GetWidth(float value ){
-float K = value * 100 / 800 ;
-	return (int)(Screen.width*K/100);
+float percent = value * 100 / 800 ;
+	return (int)(Screen.width*percent/100);
 }
 
 
